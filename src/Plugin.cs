@@ -45,7 +45,7 @@ namespace WelreMex
             // Levels up to 3 get no label, so only three or more stars show.
             if (character == null || name == null || !character.IsTamed() || character.GetLevel() <= 3) return;
             // Stars are level minus one: level 4 shows [3 estrelas].
-            string suffix = " <color=#FFD166>[" + (character.GetLevel() - 1) + " " + "estrelas]</color>";
+            string suffix = " <color=#FFD166>[" + (character.GetLevel() - 1) + " estrelas]</color>";
             // The game may keep the text between updates; appending only when absent stops the
             // suffix repeating every frame.
             if (!name.text.EndsWith(suffix, StringComparison.Ordinal)) name.text += suffix;
