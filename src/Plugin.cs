@@ -16,7 +16,7 @@ namespace WelreMex
         private void Awake()
         {
             // Throwing before patching keeps the game unpatched when a field lookup failed.
-            if (Huds == null || CharacterField == null || NameField == null)
+            if (HudsField == null || CharacterField == null || NameField == null)
             {
                 throw new MissingFieldException("Valheim EnemyHud layout changed; star indicator cannot load.");
             }
@@ -33,7 +33,7 @@ namespace WelreMex
 
         private static void AfterUpdate(EnemyHud __instance)
         {
-            if (!(Huds.GetValue(__instance) is IDictionary dictionary)) return;
+            if (!(HudsField.GetValue(__instance) is IDictionary dictionary)) return;
             foreach (DictionaryEntry entry in dictionary) UpdateHud(entry.Value);
         }
 
@@ -51,7 +51,7 @@ namespace WelreMex
             if (!name.text.EndsWith(suffix, StringComparison.Ordinal)) name.text += suffix;
         }
 
-        private static readonly FieldInfo Huds = AccessTools.Field(typeof(EnemyHud), "m_huds");
+        private static readonly FieldInfo HudsField = AccessTools.Field(typeof(EnemyHud), "m_huds");
         private static readonly Type HudType = typeof(EnemyHud).GetNestedType("HudData", BindingFlags.Public | BindingFlags.NonPublic);
         private static readonly FieldInfo CharacterField = AccessTools.Field(HudType, "m_character");
         private static readonly FieldInfo NameField = AccessTools.Field(HudType, "m_name");
